@@ -116,7 +116,7 @@ namespace CompactCleaner
 			InitStorageList();
 
 			//create the application folder under Program Files
-			StringBuilder sb= new StringBuilder();
+			StringBuilder sb= new StringBuilder(260);
 			IntPtr wndHandle = win32API.GetActiveWindow();
 			win32API.SHGetSpecialFolderPath(wndHandle,sb,CSIDL.CSIDL_PROGRAM_FILES,false);
 			// The path is Program Files plus the name from AppConst.GetAppFolderName. The folder
@@ -816,7 +816,7 @@ namespace CompactCleaner
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CompactCleaner.MainForm));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.lblGeneral = new System.Windows.Forms.Label();
 			this.tabMain = new System.Windows.Forms.TabControl();
