@@ -19,7 +19,8 @@ namespace CCEngine
 		private ArrayList m_LeftFiles = new ArrayList();
 
 		/// <summary>
-		/// Deletes the files that LoadWiper listed before the last soft reset, then the list.
+		/// Deletes the files that LoadWiper listed before the last soft reset, then the list; a
+		/// file still in use is remembered again.
 		/// </summary>
 		public CacheCleaner()
 		{
@@ -31,7 +32,6 @@ namespace CCEngine
 			{
 				foreach (string file in files)
 					DeleteFile(file);
-				m_LeftFiles.Clear();
 				key.DeleteValue(WIPER_VALUE);
 			}
 			key.Close();

@@ -37,7 +37,7 @@ namespace CompactCleaner.Tests
 				device.LicenseKey = "ABCD-1234-EFGH";
 				MainForm form = new MainForm();
 				Assert.True(form.IsDisposed);
-				Assert.Equal(1, device.Captions.Count);
+				Assert.Single(device.Captions);
 				RegistryKey key = Registry.CurrentUser.OpenSubKey(AppConst.GetRegistryAppLicense());
 				Assert.Null(key.GetValue("LicenseVal"));
 				key.Close();
