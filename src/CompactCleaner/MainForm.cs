@@ -478,7 +478,7 @@ namespace CompactCleaner
 						MessageBoxDefaultButton.Button1
 						) == DialogResult.Yes)
 					{
-						btnCleanTrace.Enabled = true;
+						btnCleanTrace.Enabled = false;
 						// Tag was set to the Storage in InitStorageList.
 						Storage storage = (Storage) item.Tag;
 						this.progbarTraceCleaner.Visible = true;
@@ -487,7 +487,7 @@ namespace CompactCleaner
 						bCleaned = CleanStorage(storage.Index);	
 						// Unchecked after the attempt, whether or not it succeeded.
 						item.Checked = false;
-						btnCleanTrace.Enabled = false;
+						btnCleanTrace.Enabled = true;
 					}
 
 				}
@@ -557,6 +557,7 @@ namespace CompactCleaner
 						this.progbarTraceCleaner.Value +=1;
 
 				}
+				this.m_StorageWiper.TerminateEvent-= new FileStorageWiper.TCleanerTerminateEventHandler(TCleaner_Terminate);
 				// Step 2: Fill dummy folders
 				this.progbarTraceCleaner.Value = 0;
 				// The second step starts only after the first one has raised TerminateEvent.
@@ -581,6 +582,7 @@ namespace CompactCleaner
 					// Repaints the bar while the UI thread is held in this loop.
 					this.Update();
 				}
+				this.m_StorageWiper.TerminateEvent-= new FileStorageWiper.TCleanerTerminateEventHandler(TCleaner_Terminate);
 				System.GC.Collect();
 				return true;
 			}
