@@ -24,7 +24,7 @@ namespace CCEngine
 		/// </summary>
 		public CacheCleaner()
 		{
-			RegistryKey key = Registry.CurrentUser.OpenSubKey(GetAppKeyName(), true);
+			RegistryKey key = Registry.CurrentUser.OpenSubKey(AppConst.GetRegistryAppLicense(), true);
 			if (key == null)
 				return;
 			string[] files = key.GetValue(WIPER_VALUE) as string[];
@@ -87,14 +87,9 @@ namespace CCEngine
 		/// </summary>
 		public void LoadWiper()
 		{
-			RegistryKey key = Registry.CurrentUser.CreateSubKey(GetAppKeyName());
+			RegistryKey key = Registry.CurrentUser.CreateSubKey(AppConst.GetRegistryAppLicense());
 			key.SetValue(WIPER_VALUE, (string[])m_LeftFiles.ToArray(typeof(string)));
 			key.Close();
-		}
-
-		private static string GetAppKeyName()
-		{
-			return "Software\\" + AppConst.GetAppFolderName();
 		}
 
 		/// <summary>

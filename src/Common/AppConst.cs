@@ -13,7 +13,8 @@ namespace Common
 		}
 
 		/// <summary>
-		/// The HKCU subkey that holds the licence values LicenseVal and DateVal.
+		/// The application's HKCU subkey: the licence values LicenseVal and DateVal, and CacheCleaner's
+		/// WipeFiles.
 		/// </summary>
 		public static string GetRegistryAppLicense()
 		{
