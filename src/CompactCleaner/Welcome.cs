@@ -74,20 +74,20 @@ namespace CompactCleaner
 
         private void Landscape()
         {
-            // Label spans x 45 to 268 (0x2d + 0xdf); the 150-pixel picture sits at x 84.
-            this.label1.Location = new Point(0x2d, 6);
-            this.label1.Size = new Size(0xdf, 0x33);
-            this.pictureBox1.Location = new Point(0x54, 30);
+            // Label spans x 45 to 268; the 150-pixel picture sits at x 84.
+            this.label1.Location = new Point(45, 6);
+            this.label1.Size = new Size(223, 51);
+            this.pictureBox1.Location = new Point(84, 30);
             this.pictureBox1.Size = new Size(150, 150);
         }
 
         private void Portrait()
         {
-            // Same values as InitializeComponent: 0x48 is 72 and 0xc1 is 193.
+            // Same values as InitializeComponent.
             this.label1.Location = new Point(0, 12);
-            this.label1.Size = new Size(240, 0x33);
-            this.pictureBox1.Location = new Point(0, 0x48);
-            this.pictureBox1.Size = new Size(240, 0xc1);
+            this.label1.Size = new Size(240, 51);
+            this.pictureBox1.Location = new Point(0, 72);
+            this.pictureBox1.Size = new Size(240, 193);
         }
 
 
