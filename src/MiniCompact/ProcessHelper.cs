@@ -13,14 +13,14 @@ namespace MiniCompact
         {
         }
 
-        public bool isWindowExist(string p_ProcessName)
+        public bool isWindowExist(string p_WindowName)
         {
             try
             {
                 IntPtr hwnd;
                 // Null class name matches any class, so this finds a top-level window by its
                 // title, not by process name.
-                hwnd = win32API.FindWindowW(null, p_ProcessName);
+                hwnd = win32API.FindWindowW(null, p_WindowName);
                 if (hwnd == IntPtr.Zero)
                     return false;
                 else
