@@ -204,8 +204,6 @@ namespace CompactCleaner
 			StringBuilder Build = new StringBuilder();
 
 			int numCookies = 0;
-			int numURLPath = 0;
-			StringBuilder sMsg = new StringBuilder();
 			
 			//must close IE before cleaning
 			if(procHelper.isWindowExist("Internet Explorer"))
@@ -222,13 +220,10 @@ namespace CompactCleaner
 			// Clean cache
 			CacheCleaner cCacheCleaner = new CacheCleaner();
 			int nFilesDeleted=0;
-			string sAll;
-			string sDeleted;
 			if(this.chkCache.Checked)
 			{
 				nFilesDeleted = cCacheCleaner.deleteTemporaryInternetFiles();
-				sAll = deleted + " " + nFilesDeleted.ToString() + " " + AppResources.GetString("STR_TEMP_IE_FILES") +"\n";
-				Build.Append(sAll);
+				Build.Append(deleted + " " + nFilesDeleted.ToString() + " " + AppResources.GetString("STR_TEMP_IE_FILES") +"\n");
 				pibboxTemp.Image = this.imglstGreenRed.Images[1];
 			}
 			else
@@ -237,8 +232,7 @@ namespace CompactCleaner
 			if(this.chkCookies.Checked)
 			{
 				numCookies = cCacheCleaner.deleteCookies();
-				sDeleted = deleted + " " + numCookies.ToString() + " " + AppResources.GetString("STR_COOKIES") +"\n";
-				Build.Append(sDeleted);
+				Build.Append(deleted + " " + numCookies.ToString() + " " + AppResources.GetString("STR_COOKIES") +"\n");
 			}
 			// Convert.ToInt32 maps the checkbox to an image index: unchecked gives 0 and checked
 			// gives 1. This is the same mapping the temporary-files branch sets explicitly. The
@@ -337,8 +331,6 @@ namespace CompactCleaner
 			Cursor.Current = Cursors.WaitCursor;
 			RegistryCleaner rc = new RegistryCleaner();
 
-			int deleted = 0;
-
 			ArrayList list = new ArrayList();
 			// Removal waits until after this loop because removing items while enumerating
 			// lstRegistry.Items would break the enumeration. Unchecked items, and values that
@@ -350,7 +342,6 @@ namespace CompactCleaner
 				if (item.Checked && rc.CleanVal(item.Text, item.SubItems[1].Text))
 				{
 					list.Add(item);
-					deleted++;
 				}
 			}
 
