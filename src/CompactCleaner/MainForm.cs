@@ -51,15 +51,15 @@ namespace CompactCleaner
 		private System.Windows.Forms.Button btnMain;
 		private System.Windows.Forms.Label lblMsg;
 		private System.Windows.Forms.CheckBox chkCookies;
-		private PictureBox pibboxTemp;
+		private PictureBox picboxTemp;
 		private Panel panelCookies;
-		private PictureBox pibboxCookies;
+		private PictureBox picboxCookies;
 		private Panel panelTemp;
 		private Panel panelHistory;
-		private PictureBox pibboxURL;
-		private PictureBox pibboxHistory;
+		private PictureBox picboxURL;
+		private PictureBox picboxHistory;
 		private Panel panelUsed;
-		private PictureBox pibboxLastProgram;
+		private PictureBox picboxLastProgram;
 		private Panel panelURLCache;
 		private TabPage tabTCleaner;
 		private ListView lstStorages;
@@ -224,10 +224,10 @@ namespace CompactCleaner
 			{
 				nFilesDeleted = cCacheCleaner.deleteTemporaryInternetFiles();
 				Build.Append(deleted + " " + nFilesDeleted.ToString() + " " + AppResources.GetString("STR_TEMP_IE_FILES") +"\n");
-				pibboxTemp.Image = this.imglstGreenRed.Images[1];
+				picboxTemp.Image = this.imglstGreenRed.Images[1];
 			}
 			else
-				pibboxTemp.Image = this.imglstGreenRed.Images[0];
+				picboxTemp.Image = this.imglstGreenRed.Images[0];
 
 			if(this.chkCookies.Checked)
 			{
@@ -238,25 +238,25 @@ namespace CompactCleaner
 			// gives 1. This is the same mapping the temporary-files branch sets explicitly. The
 			// icons are set before resetButtons clears the boxes, so they show what this click
 			// asked for.
-			pibboxCookies.Image = this.imglstGreenRed.Images[Convert.ToInt32(this.chkCookies.Checked)];
+			picboxCookies.Image = this.imglstGreenRed.Images[Convert.ToInt32(this.chkCookies.Checked)];
 				
 			if(this.chkHistory.Checked)
 			{
 				cCacheCleaner.ClearHistory();
 				Build.Append(AppResources.GetString("STR_ALL_HISTORY") + "\n");
 			}
-			pibboxHistory.Image = this.imglstGreenRed.Images[Convert.ToInt32(this.chkHistory.Checked)];
+			picboxHistory.Image = this.imglstGreenRed.Images[Convert.ToInt32(this.chkHistory.Checked)];
 
 			if(this.chkURLPath.Checked)
 				Build.Append(deleted + " " + cCacheCleaner.ClearURLPathCache() + " " + AppResources.GetString("STR_PATH_CACHE") + "\n");
-			pibboxURL.Image = this.imglstGreenRed.Images[Convert.ToInt32(this.chkURLPath.Checked)];
+			picboxURL.Image = this.imglstGreenRed.Images[Convert.ToInt32(this.chkURLPath.Checked)];
 				
 			if(this.chkLastPrograms.Checked)
 			{	
 				cCacheCleaner.ClearLastPrograms();
 				Build.Append(AppResources.GetString("STR_LAST_PROGRAMS") + "\n");				
 			}
-			pibboxLastProgram.Image = this.imglstGreenRed.Images[Convert.ToInt32(this.chkLastPrograms.Checked)];
+			picboxLastProgram.Image = this.imglstGreenRed.Images[Convert.ToInt32(this.chkLastPrograms.Checked)];
 				
 			lblMsg.Text = Build.ToString();
 			resetButtons();
@@ -816,18 +816,18 @@ namespace CompactCleaner
 			this.tabPage1 = new System.Windows.Forms.TabPage();
 			this.panelUsed = new System.Windows.Forms.Panel();
 			this.chkLastPrograms = new System.Windows.Forms.CheckBox();
-			this.pibboxLastProgram = new System.Windows.Forms.PictureBox();
+			this.picboxLastProgram = new System.Windows.Forms.PictureBox();
 			this.panelURLCache = new System.Windows.Forms.Panel();
-			this.pibboxURL = new System.Windows.Forms.PictureBox();
+			this.picboxURL = new System.Windows.Forms.PictureBox();
 			this.chkURLPath = new System.Windows.Forms.CheckBox();
 			this.panelHistory = new System.Windows.Forms.Panel();
-			this.pibboxHistory = new System.Windows.Forms.PictureBox();
+			this.picboxHistory = new System.Windows.Forms.PictureBox();
 			this.chkHistory = new System.Windows.Forms.CheckBox();
 			this.panelCookies = new System.Windows.Forms.Panel();
-			this.pibboxCookies = new System.Windows.Forms.PictureBox();
+			this.picboxCookies = new System.Windows.Forms.PictureBox();
 			this.chkCookies = new System.Windows.Forms.CheckBox();
 			this.panelTemp = new System.Windows.Forms.Panel();
-			this.pibboxTemp = new System.Windows.Forms.PictureBox();
+			this.picboxTemp = new System.Windows.Forms.PictureBox();
 			this.chkCache = new System.Windows.Forms.CheckBox();
 			this.btnMain = new System.Windows.Forms.Button();
 			this.lblMsg = new System.Windows.Forms.Label();
@@ -911,7 +911,7 @@ namespace CompactCleaner
 			// 
 			this.panelUsed.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
 			this.panelUsed.Controls.Add(this.chkLastPrograms);
-			this.panelUsed.Controls.Add(this.pibboxLastProgram);
+			this.panelUsed.Controls.Add(this.picboxLastProgram);
 			this.panelUsed.Location = new System.Drawing.Point(3, 180);
 			this.panelUsed.Name = "panelUsed";
 			this.panelUsed.Size = new System.Drawing.Size(230, 27);
@@ -925,26 +925,26 @@ namespace CompactCleaner
 			this.chkLastPrograms.TabIndex = 16;
 			this.chkLastPrograms.Text = "Delete Last Programs Used";
 			// 
-			// pibboxLastProgram
+			// picboxLastProgram
 			// 
-			this.pibboxLastProgram.Location = new System.Drawing.Point(4, 5);
-			this.pibboxLastProgram.Name = "pibboxLastProgram";
-			this.pibboxLastProgram.Size = new System.Drawing.Size(16, 16);
+			this.picboxLastProgram.Location = new System.Drawing.Point(4, 5);
+			this.picboxLastProgram.Name = "picboxLastProgram";
+			this.picboxLastProgram.Size = new System.Drawing.Size(16, 16);
 			// 
 			// panelURLCache
 			// 
 			this.panelURLCache.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
-			this.panelURLCache.Controls.Add(this.pibboxURL);
+			this.panelURLCache.Controls.Add(this.picboxURL);
 			this.panelURLCache.Controls.Add(this.chkURLPath);
 			this.panelURLCache.Location = new System.Drawing.Point(3, 153);
 			this.panelURLCache.Name = "panelURLCache";
 			this.panelURLCache.Size = new System.Drawing.Size(230, 27);
 			// 
-			// pibboxURL
+			// picboxURL
 			// 
-			this.pibboxURL.Location = new System.Drawing.Point(4, 5);
-			this.pibboxURL.Name = "pibboxURL";
-			this.pibboxURL.Size = new System.Drawing.Size(16, 16);
+			this.picboxURL.Location = new System.Drawing.Point(4, 5);
+			this.picboxURL.Name = "picboxURL";
+			this.picboxURL.Size = new System.Drawing.Size(16, 16);
 			// 
 			// chkURLPath
 			// 
@@ -958,17 +958,17 @@ namespace CompactCleaner
 			// panelHistory
 			// 
 			this.panelHistory.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
-			this.panelHistory.Controls.Add(this.pibboxHistory);
+			this.panelHistory.Controls.Add(this.picboxHistory);
 			this.panelHistory.Controls.Add(this.chkHistory);
 			this.panelHistory.Location = new System.Drawing.Point(3, 126);
 			this.panelHistory.Name = "panelHistory";
 			this.panelHistory.Size = new System.Drawing.Size(230, 27);
 			// 
-			// pibboxHistory
+			// picboxHistory
 			// 
-			this.pibboxHistory.Location = new System.Drawing.Point(4, 5);
-			this.pibboxHistory.Name = "pibboxHistory";
-			this.pibboxHistory.Size = new System.Drawing.Size(16, 16);
+			this.picboxHistory.Location = new System.Drawing.Point(4, 5);
+			this.picboxHistory.Name = "picboxHistory";
+			this.picboxHistory.Size = new System.Drawing.Size(16, 16);
 			// 
 			// chkHistory
 			// 
@@ -982,17 +982,17 @@ namespace CompactCleaner
 			// panelCookies
 			// 
 			this.panelCookies.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
-			this.panelCookies.Controls.Add(this.pibboxCookies);
+			this.panelCookies.Controls.Add(this.picboxCookies);
 			this.panelCookies.Controls.Add(this.chkCookies);
 			this.panelCookies.Location = new System.Drawing.Point(3, 99);
 			this.panelCookies.Name = "panelCookies";
 			this.panelCookies.Size = new System.Drawing.Size(230, 27);
 			// 
-			// pibboxCookies
+			// picboxCookies
 			// 
-			this.pibboxCookies.Location = new System.Drawing.Point(4, 5);
-			this.pibboxCookies.Name = "pibboxCookies";
-			this.pibboxCookies.Size = new System.Drawing.Size(16, 16);
+			this.picboxCookies.Location = new System.Drawing.Point(4, 5);
+			this.picboxCookies.Name = "picboxCookies";
+			this.picboxCookies.Size = new System.Drawing.Size(16, 16);
 			// 
 			// chkCookies
 			// 
@@ -1006,17 +1006,17 @@ namespace CompactCleaner
 			// panelTemp
 			// 
 			this.panelTemp.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
-			this.panelTemp.Controls.Add(this.pibboxTemp);
+			this.panelTemp.Controls.Add(this.picboxTemp);
 			this.panelTemp.Controls.Add(this.chkCache);
 			this.panelTemp.Location = new System.Drawing.Point(3, 72);
 			this.panelTemp.Name = "panelTemp";
 			this.panelTemp.Size = new System.Drawing.Size(230, 27);
 			// 
-			// pibboxTemp
+			// picboxTemp
 			// 
-			this.pibboxTemp.Location = new System.Drawing.Point(4, 5);
-			this.pibboxTemp.Name = "pibboxTemp";
-			this.pibboxTemp.Size = new System.Drawing.Size(16, 16);
+			this.picboxTemp.Location = new System.Drawing.Point(4, 5);
+			this.picboxTemp.Name = "picboxTemp";
+			this.picboxTemp.Size = new System.Drawing.Size(16, 16);
 			// 
 			// chkCache
 			// 

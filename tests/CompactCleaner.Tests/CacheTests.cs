@@ -57,7 +57,7 @@ namespace CompactCleaner.Tests
 				// Each cleaned item shows the second image of imglstGreenRed, the red one.
 				Color red = ((Bitmap)((ImageList)Device.Field(form, "imglstGreenRed")).Images[1]).GetPixel(8, 8);
 				Assert.True(red.R > 150 && red.G < 50);
-				foreach (string name in new string[] { "pibboxTemp", "pibboxCookies", "pibboxHistory", "pibboxURL", "pibboxLastProgram" })
+				foreach (string name in new string[] { "picboxTemp", "picboxCookies", "picboxHistory", "picboxURL", "picboxLastProgram" })
 					Assert.Equal(red.ToArgb(), ((Bitmap)((PictureBox)Device.Field(form, name)).Image).GetPixel(8, 8).ToArgb());
 				Assert.Equal(new object[] { "Soft Reset" }, device.Captions.ToArray());
 				form.Dispose();
