@@ -95,7 +95,7 @@ namespace CCEngine
 		/// Creates empty dummy folders over the directory entries deleted files left, then deletes
 		/// them.
 		/// </summary>
-		public void FeelDummyFolders()
+		public void FillDummyFolders()
 		{
 			ArrayList folders = new ArrayList();
 			try

@@ -514,7 +514,7 @@ namespace CompactCleaner
 		{
 			try
 			{
-				// Two steps, each on its own thread: FillStorage, then FeelDummyFolders. Any
+				// Two steps, each on its own thread: FillStorage, then FillDummyFolders. Any
 				// exception raised on this thread returns false.
 				m_StorageWiper.StorageIndex = StorageIndex;
 				Thread oCleanerThread = new Thread(new ThreadStart(m_StorageWiper.FillStorage));
@@ -552,7 +552,7 @@ namespace CompactCleaner
 				// Step 2: Fill dummy folders
 				this.progbarTraceCleaner.Value = 0;
 				// The second step starts only after the first one has raised TerminateEvent.
-				oCleanerThread = new Thread(new ThreadStart(m_StorageWiper.FeelDummyFolders));
+				oCleanerThread = new Thread(new ThreadStart(m_StorageWiper.FillDummyFolders));
 				oCleanerThread.Name = "Trace Cleaner";
 				this.m_StorageWiper.TerminateEvent+= new FileStorageWiper.TCleanerTerminateEventHandler(TCleaner_Terminate);
 				this.progbarTraceCleaner.Visible = true;

@@ -98,7 +98,7 @@ namespace CompactCleaner.Tests
 					wiper.TerminateEvent += new FileStorageWiper.TCleanerTerminateEventHandler(Wiper_Terminate);
 					wiper.StorageIndex = 2;
 					wiper.FillStorage();
-					wiper.FeelDummyFolders();
+					wiper.FillDummyFolders();
 					Assert.Equal(new object[] { TCleanerOperatoin.FillStorage, TCleanerOperatoin.FillDummyFolders }, m_Operations.ToArray());
 				}
 				finally
