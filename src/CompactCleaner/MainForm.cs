@@ -109,10 +109,10 @@ namespace CompactCleaner
 
 
 			Cursor.Current = Cursors.WaitCursor;
-			// The controls must exist before InitializeLocaliztion and InitStorageList write to
+			// The controls must exist before InitializeLocalization and InitStorageList write to
 			// them.
 			InitializeComponent();
-			InitializeLocaliztion();
+			InitializeLocalization();
 			InitStorageList();
 
 			//create the application folder under Program Files
@@ -130,9 +130,9 @@ namespace CompactCleaner
 			Cursor.Current = Cursors.Default;
 		}
 
-		private void InitializeLocaliztion()
+		private void InitializeLocalization()
 		{
-			//Localiztion
+			//Localization
 			this.tabPage1.Text = AppResources.GetString("STR_TAB_CACHE");
 
 			this.chkLastPrograms.Text = AppResources.GetString("STR_CHK_LAST_PROGRAMS");
@@ -178,7 +178,7 @@ namespace CompactCleaner
 			
 		}
 		
-		public void shutdowon()
+		public void shutdown()
 		{
 			System.Windows.Forms.Application.Exit();
 		}
